@@ -48,7 +48,7 @@ namespace ControllerNet
     /// выделяет и освобождает память под контроллер
     /// предоставляет интерфейс доступа
     /// </summary>
-    public partial class Controller
+    public partial class Controller : IDisposable
     {
 
         // Нативный указатель
@@ -87,6 +87,20 @@ namespace ControllerNet
         {
             GC.SuppressFinalize(this);  // Подавление вызова финализатора GC
             Dispose(false);                 // Явный вызов
+        }
+
+        ~Controller()
+        {
+            Dispose(false);
+        }
+
+        /// <summary>
+        /// освобождает блок контроллера один раз
+        /// </summary>
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            Marshal.FreeHGlobal((IntPtr)m_Controller);
+            m_Controller = null;
         }
 
     };
